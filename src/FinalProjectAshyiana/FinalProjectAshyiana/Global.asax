@@ -1,0 +1,1 @@
+<%@ Application Inherits="FinalProjectAshyiana.MvcApplication" Language="C#" %>
