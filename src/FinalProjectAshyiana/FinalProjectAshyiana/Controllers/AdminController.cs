@@ -23,6 +23,7 @@ namespace FinalProjectAshyiana.Controllers
             status = ob.verify(a);
             if (status == true)
             {
+                Session["admin"] = a.Name_;
                 return RedirectToAction("Menu");
             }
             else
@@ -34,17 +35,20 @@ namespace FinalProjectAshyiana.Controllers
 
         public ActionResult Menu() 
         {
+            if (Session["admin"] == null) return RedirectToAction("ALogin");
             return View();
         
         }
         public ActionResult InsertNewHouse() 
         {
+            if (Session["admin"] == null) return RedirectToAction("ALogin");
              return View();
         }
 
         [HttpPost]
         public ActionResult INewHouse(House h)
         {
+            if (Session["admin"] == null) return RedirectToAction("ALogin");
             
             HttpPostedFileBase file;
             WebDataEntities3 obj = new WebDataEntities3();
