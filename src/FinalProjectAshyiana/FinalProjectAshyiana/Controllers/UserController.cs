@@ -32,9 +32,9 @@ namespace FinalProjectAshyiana.Controllers
         {
             bool status = false;
               status=ob.Verify(u);
-              Session["name"] = u.Name;
             if (status == true)
             {
+                Session["name"] = u.Name;
                 return RedirectToAction("../Home/Index");
             }
             else
