@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Web;
+using System.Web.Helpers;
 using System.Data.Entity;
 namespace FinalProjectAshyiana.Models
 {
@@ -18,7 +19,7 @@ namespace FinalProjectAshyiana.Models
             {
                 User u1 = new User();
                 u1.Name = u.Name;
-                u1.Password = u.Password;
+                u1.Password = Crypto.HashPassword(u.Password ?? "");
                 u1.Email_Address = u.Email_Address;
                 obj.Users.Add(u1);
                 obj.SaveChanges();
@@ -31,7 +32,7 @@ namespace FinalProjectAshyiana.Models
             bool status = false;
             using (WebDataEntities3 ob = new WebDataEntities3())
             {
-                var n = ob.Users.Where(x => x.Name == u.Name && x.Password == u.Password);
+                var n = ob.Users.Where(x => x.Name == u.Name).ToList().Where(x => Crypto.VerifyHashedPassword(x.Password, u.Password ?? ""));
 
                 foreach (var h in n)
                 {
