@@ -1,4 +1,6 @@
 using FinalProjectAshyiana.Models;
+using System;
+using System.IO;
 using System.Web;
 using System.Web.Mvc;
 namespace FinalProjectAshyiana.Controllers
@@ -61,7 +63,8 @@ namespace FinalProjectAshyiana.Controllers
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 file = Request.Files[i];
-                h1.ImagePath = file.FileName;
+                h1.ImagePath = "/Images/" + Guid.NewGuid() + Path.GetExtension(file.FileName);
+                file.SaveAs(Server.MapPath(h1.ImagePath));
             }
             obj.Houses.Add(h1);
             obj.SaveChanges();
